@@ -91,6 +91,7 @@ public class GameStats : MonoBehaviour {
         //--def
         trugger3z = GameObject.Find("Levels").GetComponentInChildren<trugger3>();
         AI2Trigerz2 = GameObject.Find("Levels").GetComponentInChildren<AI2Trigerz>();
+        AI2Trigerz.board_Counter = 0;
         msgboxanim = GameObject.Find("MsgBox").GetComponent<Animator>();
         MainCam.SetActive(true);
         Steer.SetActive(false);
