@@ -184,7 +184,7 @@ public static class Scenes
 			Box(boarding, 40, 4, 30, true);
 			if (i < 5) boarding.AddComponent<trugger3>();
 			else boarding.AddComponent<AI2Trigerz>();
-			GameObject destination = Make("Destination", level, 0, 0, 150);
+			GameObject destination = Make("Destination", level, 0, 0, 120);
 			Box(destination, 60, 4, 40, true);
 			destination.AddComponent<DestinitionAnim>();
 			stats.playerpos[i] = Make("StartPoint" + i, points);
@@ -197,22 +197,22 @@ public static class Scenes
 		fire.AddComponent<SimpleFire>();
 
 		GameObject sharks = Make("Sharks");
-		GameObject shark = Make("Shark", sharks, 20, 0, 60);
+		GameObject shark = Make("Shark", sharks, 30, 0, 90);
 		shark.AddComponent<AudioSource>();
 		sharkway way = shark.AddComponent<sharkway>();
 		way.Player = player.transform;
-		way.Points = new[] { Make("SharkPoint", sharks, 20, 0, 60) };
+		way.Points = new[] { Make("SharkPoint", sharks, 30, 0, 90) };
 		way.moveSpeed = 8;
 		way.stop = 1;
 		way.range2 = 300;
 		way.SharkattackSound = Clip("shark_attack");
 		way.MainCam = mainCam;
-		GameObject sharkCam = way.sharkcam = Make("SharkCamera", shark, 20, 4, 54);
+		GameObject sharkCam = way.sharkcam = Make("SharkCamera", shark, 30, 4, 84);
 		sharkCam.AddComponent<Camera>();
 		CameraShake shake = sharkCam.AddComponent<CameraShake>();
 		shake.shakeDuration = 1;
 		shake.enabled = false;
-		way.blood = Make("Blood", shark, 20, 0, 60, false);
+		way.blood = Make("Blood", shark, 30, 0, 90, false);
 
 		// The passengers: swimmers near the boarding zone, walkers and a jumper on the sinking ship.
 		GameObject floating = Make("Floating_Civils");
