@@ -26,8 +26,6 @@ namespace UnityEngine
 		}
 
 		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-
-		public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3
@@ -74,8 +72,6 @@ namespace UnityEngine
 		{
 			return new Quaternion(N.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad));
 		}
-
-		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(N.Quaternion.Inverse(q.Numeric)); }
 

@@ -16,7 +16,7 @@ namespace UnityEngine
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape, Return, Space }
+	public enum KeyCode { Escape }
 
 	public struct Touch
 	{
@@ -73,7 +73,7 @@ namespace UnityEngine
 	// Prints to standard output; the same message again right after is printed once, as a console collapses them.
 	public static class Debug
 	{
-		static string last;
+		internal static string last;
 
 		public static void Log(object message)
 		{
