@@ -81,6 +81,8 @@ public class GameplayTests : Play
 		Assert.Equal(0.61f, boat.motor, 2);
 		Assert.InRange(Boat.z, 2.5f, 3.5f);
 		Assert.InRange(Boat.y, -0.1f, 0.1f);
+		Assert.NotEqual(0f, Boat.y);
+		Assert.NotEqual(0f, Find("Player").transform.eulerAngles.x);
 		Assert.InRange(Get<Spume>("Player").movespeed, 5.9f, 6.2f);
 		Assert.True(Get<ParticleEmitter>("EngineSpume").particleCount > 0);
 		Assert.InRange(Vector3.Distance(Find("MainCamera").transform.position, Boat), 8f, 12f);
