@@ -43,8 +43,9 @@ public class BoatController : MonoBehaviour {
 	}
 
 	void OnTriggerStay(Collider other) {
-		if (other.GetComponent<WaterSurface>() != null) {
-			water = other.GetComponent<WaterSurface>();
+		WaterSurface surface = other.GetComponent<WaterSurface>();
+		if (surface != null) {
+			water = surface;
 		}
 	}
 
