@@ -17,8 +17,8 @@ public static class Scenes
 		StandIn.AddScene(1, "GamePlay", Gameplay);
 		StandIn.AddScene(2, "GamePlay1", Gameplay);
 		// The loading scenes go straight on to the gameplay scene of their time of day.
-		StandIn.AddScene(3, "LoadingScene1", () => Application.LoadLevel(1));
-		StandIn.AddScene(4, "LoadingScene2", () => Application.LoadLevel(2));
+		StandIn.AddScene(3, "LoadingScene1", () => { Admob(); Application.LoadLevel(1); });
+		StandIn.AddScene(4, "LoadingScene2", () => { Admob(); Application.LoadLevel(2); });
 	}
 
 	static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0, bool active = true)
@@ -59,10 +59,15 @@ public static class Scenes
 		go.AddComponent<AudioSource>();
 		GameStats stats = go.AddComponent<GameStats>();
 		stats.clickSound = Clip("click");
+		Admob();
+		return stats;
+	}
+
+	static void Admob()
+	{
 		GameObject admob = Make("admob");
 		admob.AddComponent<Init>();
 		admob.AddComponent<GoogleMobileAdsDemoScript>().adUnitId = "interstitial";
-		return stats;
 	}
 
 	static void Menu()
