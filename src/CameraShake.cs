@@ -24,11 +24,14 @@ public class CameraShake : MonoBehaviour {
 	void Awake()
 	{
 	
-		// If camTransform is unset, both fields become this object's own transform. camTransform1
-		// is filled only here.
+		// If camTransform is unset, both fields become this object's own transform; if only
+		// camTransform1 is unset, it shakes camTransform. camTransform1 is filled only here.
 		if (camTransform == null) {
 			camTransform = GetComponent(typeof(Transform)) as Transform;
 			camTransform1 = GetComponent(typeof(Transform)) as Transform;
+		}
+		if (camTransform1 == null) {
+			camTransform1 = camTransform;
 		}
 	}
 

@@ -610,7 +610,7 @@ public class GameStats : MonoBehaviour {
 	public void GameCompleteAnim()
 	{
         // Level 9 is the last one, so it shows the game-complete menu instead of unlocking a
-        // further level.
+        // further level, and stops time as the level-complete menu does.
         if (PlayerPrefs.GetInt("level") == 9)
         {
             GameObject.Find("admob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
@@ -622,7 +622,7 @@ public class GameStats : MonoBehaviour {
             MainCam.SetActive(false);
             HUD.SetActive(false);
             Player.SetActive(false);
-            
+            Time.timeScale = 0;
 
         }
         else

@@ -13,8 +13,7 @@ public class PlayerOnY : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// reached is static, so any WayPoint that finishes its route starts this drop. The move is
-		// per frame.
+		// The CivilJump WayPoint finishing its route starts this drop. The move is per frame.
 		if (WayPoint.reached == true) {
 			Player.transform.Translate (Vector3.down * speed);
 		}

@@ -55,6 +55,7 @@ public class sharkway : MonoBehaviour {
 						myTransform.position += myTransform.forward * moveSpeed * Time.deltaTime;
 
 					} else if (d <= 1) {
+						normal = false;
 						GetComponent<AudioSource>().PlayOneShot(SharkattackSound);
 						StartCoroutine(gameovercall());
 					}

@@ -11,14 +11,13 @@ public class SoundController : MonoBehaviour {
 
 	void Awake()
 	{
-		// Runs before the first-launch default is saved. The unset key reads 0, so the toggle
-		// starts off.
-		CheckSoundToggle ();
-
 		if (PlayerPrefs.GetInt ("sound_first") == 0) {
 			PlayerPrefs.SetInt ("sound", 1);
 			PlayerPrefs.SetInt ("sound_first", 1);
 		}
+
+		// Runs after the first-launch default is saved, so the toggle shows the setting.
+		CheckSoundToggle ();
 
 	}
 

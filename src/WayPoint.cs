@@ -16,9 +16,9 @@ public class WayPoint : MonoBehaviour {
 	public GameObject currentPoint;
 	int index;
 	/// <summary>
-	/// Static, so every WayPoint shares it and PlayerOnY reads it. Each Start resets it to false.
+	/// Set when this WayPoint finishes its route; PlayerOnY reads it. Start resets it to false.
 	/// </summary>
-	public static bool reached;
+	public bool reached;
 	bool isrun;
     
 
@@ -35,7 +35,7 @@ public class WayPoint : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Once any instance finishes its route, every instance stops here.
+		// Once this instance finishes its route, it stops here.
 		if (reached == true) {
 			return;
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Walks the same waypoint route as WayPoint, with no shared reached flag.
+/// Walks the same waypoint route as WayPoint, with no reached flag.
 /// </summary>
 public class WayPoint1 : MonoBehaviour {
 

@@ -141,6 +141,7 @@ public class GameplayTests : Play
 	public void SharksAttackAtTheLevelsTimeAndEndTheGame()
 	{
 		Playing(0);
+		new GameObject("Frames").AddComponent<FrameLog>();
 		Do("wait 39.9");
 		Assert.False(Up("Sharks"));
 		Do("wait 0.2");
@@ -150,7 +151,7 @@ public class GameplayTests : Play
 		Assert.True(Up("MainCamera"));
 		Do("wait 7.5");
 		Assert.True(Up("Blood") && Up("SharkCamera"));
-		Assert.Contains("sound shark_attack", Printed);
+		Assert.Single(Regex.Matches(Printed, "sound shark_attack"));
 		Assert.True(Get<CameraShake>("SharkCamera").enabled);
 		Do("wait 3");
 		Assert.True(Up("GameOverMenu"));
@@ -224,7 +225,7 @@ public class GameplayTests : Play
 	[Fact]
 	public void LevelCompleteUnlocksTheNextAndOffersItsMenu()
 	{
-		GameStats stats = Level(4, 2);
+		GameStats stats = Playing(4, 2);
 		stats.GameCompleteAnim();
 		Assert.Equal(1, PlayerPrefs.GetInt("2_5"));
 		Assert.True(Up("DestinationBoat"));
@@ -258,13 +259,16 @@ public class GameplayTests : Play
 	[Fact]
 	public void LastLevelShowsTheGameCompleteMenu()
 	{
-		Level(9).GameCompleteAnim();
+		Playing(9).GameCompleteAnim();
 		Assert.True(Up("GameComplete"));
 		Assert.False(Up("Player"));
 		Assert.Equal(0, PlayerPrefs.GetInt("1_10"));
+		Do("wait 251");
+		Assert.False(Up("GameOverMenu"));
 		Do("press Replay", "wait 0.1");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(9, PlayerPrefs.GetInt("level"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -335,14 +339,30 @@ public class GameplayTests : Play
 	{
 		Playing(0);
 		Assert.True(Get<Animation>("MaleCivilian01").IsPlaying("maleJump"));
+		GameObject far = new GameObject("Far");
+		far.transform.position = new Vector3(0, 0, 30);
+		GameObject walker = Walker("FemaleCivilian01", far);
 		Do("wait 3");
-		Assert.True(WayPoint.reached);
+		Assert.True(Get<WayPoint>("MaleCivilian01").reached);
 		Assert.True(Find("MaleCivilian01").transform.position.y < 8);
+		Assert.InRange(walker.transform.position.z, 8.5f, 9.5f);
+		float y = Find("MaleCivilian01").transform.position.y;
+		Walker("FemaleCivilian03(Clone)", far);
+		Do("wait 0.5");
+		Assert.True(Find("MaleCivilian01").transform.position.y < y - 1);
 		Assert.Null(Find("FemaleCivilian02"));
 		Drive(5);
 		Do("wait 4");
 		Assert.Null(Find("MaleCivilian02"));
 		Assert.InRange(Vector3.Distance(Find("MaleCivilian03").transform.position, Boat), 4.9f, 5.2f);
+	}
+
+	static GameObject Walker(string name, GameObject point)
+	{
+		GameObject walker = new GameObject(name);
+		walker.AddComponent<Animation>();
+		walker.AddComponent<WayPoint>().Points = new[] { point };
+		return walker;
 	}
 
 	[Fact]
@@ -361,6 +381,17 @@ public class GameplayTests : Play
 		Assert.NotEqual(rest, shake.transform.localPosition);
 		Do("wait 0.6");
 		Assert.Equal(rest, shake.transform.localPosition);
+
+		GameObject rig = new GameObject("Rig");
+		rig.SetActive(false);
+		CameraShake one = rig.AddComponent<CameraShake>();
+		one.camTransform = new GameObject("Lens").transform;
+		one.shakeDuration = 0.5f;
+		rig.SetActive(true);
+		Do("wait 0.2");
+		Assert.NotEqual(Vector3.zero, one.camTransform.localPosition);
+		Do("wait 0.5");
+		Assert.Equal(Vector3.zero, one.camTransform.localPosition);
 	}
 
 	[Fact]
@@ -372,6 +403,12 @@ public class GameplayTests : Play
 		Do("wait 2.5");
 		Assert.Equal(3, Get<DamageCount>("Player").hits);
 		Assert.False(Up("GameOverMenu"));
+	}
+
+	// A line each frame, so that a sound played again on the next frame prints again.
+	class FrameLog : MonoBehaviour
+	{
+		void Update() { Debug.Log("frame"); }
 	}
 
 	class DamageCount : MonoBehaviour

@@ -13,7 +13,7 @@ public class MenuTests : Play
 		Assert.False(Up("LevelManager"));
 		Assert.Contains("ad interstitial loaded", Printed);
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
-		Assert.False(Get<Toggle>("Sound").isOn);
+		Assert.True(Get<Toggle>("Sound").isOn);
 
 		StandIn.Load(0);
 		Assert.True(Get<Toggle>("Sound").isOn);
@@ -37,7 +37,7 @@ public class MenuTests : Play
 	[Fact]
 	public void ClickIsSilentWhileSoundIsOff()
 	{
-		Do("press Sound", "press Sound");
+		Do("press Sound");
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Do("press Play");
 		Assert.DoesNotContain("sound click", Printed);
@@ -100,9 +100,9 @@ public class MenuTests : Play
 	public void SoundToggleAndSensitivityAreSavedAndUsedInPlay()
 	{
 		Do("press Sound");
-		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
-		Do("press Sound");
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+		Do("press Sound");
+		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Do("press Settings", "slide Sensitivity 0.4");
 		Assert.True(Up("SettingsDialog"));
 		Assert.Equal(0.4f, PlayerPrefs.GetFloat("sensitivity"));
