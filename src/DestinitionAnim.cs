@@ -3,7 +3,7 @@ using UnityEngine;
 public class DestinitionAnim : MonoBehaviour {
 
 	GameStats stats ;
-	AI2Trigerz AI2Triggerz;
+	AI2Trigerz boardPoint;
 	public bool stoptimerz;
 	private float startTime =3f;
 
@@ -13,9 +13,9 @@ public class DestinitionAnim : MonoBehaviour {
 	void Start () {
 
 		stats = GameObject.Find("GameStats").GetComponent<GameStats>();
-		AI2Triggerz = GameObject.Find("Levels").GetComponentInChildren<AI2Trigerz>();
+		boardPoint = GameObject.Find("Levels").GetComponentInChildren<AI2Trigerz>();
 		stoptimerz = false;
-		Debug.Log("AI2Triggerz  is    ="  +  AI2Triggerz);
+		Debug.Log("AI2Triggerz  is    ="  +  boardPoint);
 	
 	}
 	
@@ -36,9 +36,9 @@ public class DestinitionAnim : MonoBehaviour {
 
 				if(AI2Trigerz.board_Counter == 2){
 					Debug.Log("Player destroyed GO");
-					AI2Triggerz.stoptimer = false;
+					boardPoint.stoptimer = false;
 
-					Debug.Log("timer  = " + AI2Triggerz.stoptimer);
+					Debug.Log("timer  = " + boardPoint.stoptimer);
 					
 					stats.Distinition_Point();
 				}else if(AI2Trigerz.board_Counter >= 3){
