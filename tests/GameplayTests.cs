@@ -1,4 +1,4 @@
-// Jobs 7 to 17: the gameplay scenes.
+// The gameplay scenes.
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;

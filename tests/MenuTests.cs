@@ -1,4 +1,4 @@
-// Jobs 1 to 6: the menu scene.
+// The menu scene.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

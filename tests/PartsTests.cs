@@ -1,4 +1,4 @@
-// Jobs 18 to 20: the point counter and the object manager, each in the few objects a scene would give it, and
+// The point counter and the object manager, each in the few objects a scene would give it, and
 // the purchase handler that the interstitial is handed.
 using GoogleMobileAds.Api;
 using UnityEngine;
